@@ -47,41 +47,47 @@ namespace ECE_Serial_Loader
                 // stop bits.
                 serialport = new SerialPort(comport, 921600, Parity.None, 8, StopBits.Two);
 
-                // Open the port.
-                serialport.Open();
-
-                tb_debug.Text += "Opened COM PORT: \"" + comport + "\"\r\n";
-
-                // Open the file.
-                using (FileStream fs = File.OpenRead(path))
+                try
                 {
-                    tb_debug.Text += "Reading from file: \"" + path + "\"\r\n";
-                    
-                    // Initialize a new instance of the BinaryReader class.
-                    using (BinaryReader reader = new BinaryReader(fs))
-                    {
-                        tb_debug.Text += "Writing to Serial Port, Please wait...\r\n";
-                        // Read in all pairs.
-                        // Until the BaseStream.Position is the same as the
-                        // length of the file, you can read in. 
-                        while (reader.BaseStream.Position != reader.BaseStream.Length)
-                        {
-                            // Near the end of an odd-length file this returns one byte, so
-                            // data.Length is written and counted rather than 2; a 5-byte file goes
-                            // out as 2, 2, 1 and logs 5.
-                            byte[] data = reader.ReadBytes(2);
+                    // Open the port.
+                    serialport.Open();
 
-                            // Write that to the Serial Port.
-                            serialport.Write(data, 0, data.Length);
+                    tb_debug.Text += "Opened COM PORT: \"" + comport + "\"\r\n";
+
+                    // Open the file.
+                    using (FileStream fs = File.OpenRead(path))
+                    {
+                        tb_debug.Text += "Reading from file: \"" + path + "\"\r\n";
+                    
+                        // Initialize a new instance of the BinaryReader class.
+                        using (BinaryReader reader = new BinaryReader(fs))
+                        {
+                            tb_debug.Text += "Writing to Serial Port, Please wait...\r\n";
+                            // Read in all pairs.
+                            // Until the BaseStream.Position is the same as the
+                            // length of the file, you can read in. 
+                            while (reader.BaseStream.Position != reader.BaseStream.Length)
+                            {
+                                // Near the end of an odd-length file this returns one byte, so
+                                // data.Length is written and counted rather than 2; a 5-byte file goes
+                                // out as 2, 2, 1 and logs 5.
+                                byte[] data = reader.ReadBytes(2);
+
+                                // Write that to the Serial Port.
+                                serialport.Write(data, 0, data.Length);
                             
-                            // increment the number of bytes you wrote.
-                            bytes_written += data.Length;
+                                // increment the number of bytes you wrote.
+                                bytes_written += data.Length;
+                            }
                         }
                     }
                 }
-
-                // Close the port.
-                serialport.Close();
+                finally
+                {
+                    // Close the port and enable the button again, also when an open or a write throws.
+                    serialport.Close();
+                    btn_sendfile.Enabled = true;
+                }
 
                 tb_debug.Text += "...Wrote " + bytes_written.ToString() + " bytes to serial port\r\n";
             }

@@ -91,6 +91,23 @@ namespace ECE_Serial_Loader.Tests
         }
 
         [Fact]
+        public void SendFile_WithTheFileMissing_ClosesThePortAndEnablesTheButton()
+        {
+            Directory.SetCurrentDirectory(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName);
+
+            using (ECE_Serial_Loader_Form form = ShowForm())
+            {
+                ((ComboBox)form.Controls["cb_serialports"]).SelectedItem = Port;
+                Assert.Throws<FileNotFoundException>(() => ((Button)form.Controls["btn_sendfile"]).PerformClick());
+
+                Assert.True(form.Controls["btn_sendfile"].Enabled);
+                // None of this process's files is the port's pseudo-terminal any more.
+                ProcessStartInfo find = new ProcessStartInfo("find", "-L /proc/" + Process.GetCurrentProcess().Id + "/fd -samefile " + Port) { UseShellExecute = false, RedirectStandardOutput = true };
+                Assert.Equal("", Process.Start(find).StandardOutput.ReadToEnd());
+            }
+        }
+
+        [Fact]
         public void SendFile_WithNoPortChosen_LogsTheError()
         {
             using (ECE_Serial_Loader_Form form = ShowForm())
